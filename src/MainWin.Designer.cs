@@ -78,6 +78,7 @@ namespace WindowsFormsApplication1
             // 
             // GSearched
             // 
+            this.GSearched.AllowUserToAddRows = false;
             this.GSearched.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.GSearched.ColumnHeadersVisible = false;
             this.GSearched.Location = new System.Drawing.Point(12, 293);
@@ -88,6 +89,7 @@ namespace WindowsFormsApplication1
             // 
             // GSolution
             // 
+            this.GSolution.AllowUserToAddRows = false;
             this.GSolution.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.GSolution.ColumnHeadersVisible = false;
             this.GSolution.Location = new System.Drawing.Point(515, 12);
@@ -98,6 +100,7 @@ namespace WindowsFormsApplication1
             // 
             // GMatrixA
             // 
+            this.GMatrixA.AllowUserToAddRows = false;
             this.GMatrixA.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.GMatrixA.ColumnHeadersVisible = false;
             this.GMatrixA.Location = new System.Drawing.Point(12, 12);
