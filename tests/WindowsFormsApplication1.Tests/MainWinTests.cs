@@ -24,6 +24,15 @@ namespace WindowsFormsApplication1.Tests
                 .Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
         }
 
+        private static void AssertExampleX(DataGridView x)
+        {
+            double[] expected = { 1.2, 2.2, 2.5, 1.7 };
+            for (int i = 0; i < expected.Length; i++)
+            {
+                Assert.Equal(expected[i], Cell(x, i, 0), 9);
+            }
+        }
+
         [Fact]
         public void StartShowsTheWholeExample()
         {
@@ -44,11 +53,7 @@ namespace WindowsFormsApplication1.Tests
             {
                 ClickSolve(form);
                 DataGridView x = Grid(form, "GSearched");
-                double[] expected = { 1.2, 2.2, 2.5, 1.7 };
-                for (int i = 0; i < expected.Length; i++)
-                {
-                    Assert.Equal(expected[i], Cell(x, i, 0), 9);
-                }
+                AssertExampleX(x);
                 long ms;
                 Assert.True(long.TryParse(form.Controls["tbTime"].Text, out ms));
             }
@@ -67,11 +72,7 @@ namespace WindowsFormsApplication1.Tests
                     a[i, 2].Value = "0";
                 }
                 ClickSolve(form);
-                double[] expected = { 1.2, 2.2, 2.5, 1.7 };
-                for (int i = 0; i < expected.Length; i++)
-                {
-                    Assert.Equal(expected[i], Cell(x, i, 0), 9);
-                }
+                AssertExampleX(x);
             }
         }
     }
