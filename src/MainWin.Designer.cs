@@ -209,6 +209,7 @@ namespace WindowsFormsApplication1
                 det2 = CalcDet(m, order);
 
                 if (det1 != 0) m.x[i] = det2 / det1;
+                else m.x[i] = double.NaN;
 
                 for (j = 0; j < order; j++) m.a[j, i] = tmpv[j];
             }

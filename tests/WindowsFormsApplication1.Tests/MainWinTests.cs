@@ -60,7 +60,7 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
-        public void SingularMatrixKeepsThePreviousX()
+        public void SingularMatrixShowsNaNInsteadOfThePreviousX()
         {
             using (MainWin form = new MainWin())
             {
@@ -72,7 +72,10 @@ namespace WindowsFormsApplication1.Tests
                     a[i, 2].Value = "0";
                 }
                 ClickSolve(form);
-                AssertExampleX(x);
+                for (int i = 0; i < 4; i++)
+                {
+                    Assert.True(double.IsNaN(Cell(x, i, 0)));
+                }
             }
         }
     }
