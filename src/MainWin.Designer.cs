@@ -279,11 +279,19 @@ namespace WindowsFormsApplication1
                 for (int j = 0; j < MaxOrder; j++)
                 {
                     d = GMatrixA[i, j];
-                    m.a[j, i] = Convert.ToDouble(d.Value); 
+                    if (!double.TryParse(Convert.ToString(d.Value), out m.a[j, i]))
+                    {
+                        System.Windows.Forms.MessageBox.Show("A[" + (j + 1) + ", " + (i + 1) + "] is not a number");
+                        return;
+                    }
 
                 }
                 d = GSolution[0, i];
-                m.y[i] = Convert.ToDouble(d.Value);
+                if (!double.TryParse(Convert.ToString(d.Value), out m.y[i]))
+                {
+                    System.Windows.Forms.MessageBox.Show("y[" + (i + 1) + "] is not a number");
+                    return;
+                }
             }
 
             timer.Reset();
