@@ -257,37 +257,31 @@ namespace WindowsFormsApplication1
             m.y[2] = 14.8;
             m.y[3] = 4;
 
-            System.Windows.Forms.DataGridViewCell d;
             for (int i = 0; i < MaxOrder; i++)
             {
                 for (int j = 0; j < MaxOrder; j++)
                 {
-                    d = GMatrixA[i, j];
-                    d.Value = Convert.ToString(m.a[j, i]);
+                    GMatrixA[i, j].Value = Convert.ToString(m.a[j, i]);
                 }
 
-                d = GSolution[0, i];
-                d.Value = Convert.ToString(m.y[i]);
+                GSolution[0, i].Value = Convert.ToString(m.y[i]);
             }
         }
 
         private void button1_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            System.Windows.Forms.DataGridViewCell d;
             for (int i = 0; i < MaxOrder; i++)
             {
                 for (int j = 0; j < MaxOrder; j++)
                 {
-                    d = GMatrixA[i, j];
-                    if (!double.TryParse(Convert.ToString(d.Value), out m.a[j, i]))
+                    if (!double.TryParse(Convert.ToString(GMatrixA[i, j].Value), out m.a[j, i]))
                     {
                         System.Windows.Forms.MessageBox.Show("A[" + (j + 1) + ", " + (i + 1) + "] is not a number");
                         return;
                     }
 
                 }
-                d = GSolution[0, i];
-                if (!double.TryParse(Convert.ToString(d.Value), out m.y[i]))
+                if (!double.TryParse(Convert.ToString(GSolution[0, i].Value), out m.y[i]))
                 {
                     System.Windows.Forms.MessageBox.Show("y[" + (i + 1) + "] is not a number");
                     return;
@@ -302,8 +296,7 @@ namespace WindowsFormsApplication1
 
             for (int i = 0; i < MaxOrder; i ++)
             {
-                d = GSearched[i, 0];
-                d.Value = Convert.ToString(m.x[i]);
+                GSearched[i, 0].Value = Convert.ToString(m.x[i]);
             }
         }
     }
