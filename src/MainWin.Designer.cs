@@ -164,7 +164,7 @@ namespace WindowsFormsApplication1
         {
             int i;
             int j, k;
-            double res = 1;
+            double sign = 1;
             double summ = 0;
             TMatrix p;
 
@@ -180,8 +180,8 @@ namespace WindowsFormsApplication1
                                 p.a[j, k] = m.a[j, k + 1];
                             else p.a[j, k] = m.a[j + 1, k + 1];
 
-                    summ = summ + res * CalcDet(p, order - 1) * m.a[i, 0];
-                    res = -res;
+                    summ = summ + sign * CalcDet(p, order - 1) * m.a[i, 0];
+                    sign = -sign;
                 }
 
                 return summ;
