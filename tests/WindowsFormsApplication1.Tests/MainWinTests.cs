@@ -24,15 +24,6 @@ namespace WindowsFormsApplication1.Tests
                 .Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
         }
 
-        private static void AssertExampleX(DataGridView x)
-        {
-            double[] expected = { 1.2, 2.2, 2.5, 1.7 };
-            for (int i = 0; i < expected.Length; i++)
-            {
-                Assert.Equal(expected[i], Cell(x, i, 0), 9);
-            }
-        }
-
         [Fact]
         public void StartShowsTheWholeExample()
         {
@@ -53,7 +44,11 @@ namespace WindowsFormsApplication1.Tests
             {
                 ClickSolve(form);
                 DataGridView x = Grid(form, "GSearched");
-                AssertExampleX(x);
+                double[] expected = { 1.2, 2.2, 2.5, 1.7 };
+                for (int i = 0; i < expected.Length; i++)
+                {
+                    Assert.Equal(expected[i], Cell(x, i, 0), 9);
+                }
                 long ms;
                 Assert.True(long.TryParse(form.Controls["tbTime"].Text, out ms));
             }
